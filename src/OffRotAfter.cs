@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class OffRotAfter : MonoBehaviour {
+
+	/// <summary>
+	/// Both Start and Update are empty, so this component does nothing at runtime.
+	/// </summary>
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}
