@@ -78,7 +78,7 @@ namespace UnityEngine {
 		}
 
 		static List<Behaviour> Behaviours () {
-			return scene.ToList ().SelectMany (o => o.components.OfType<Behaviour> ()).ToList ();
+			return scene.SelectMany (o => o.components.OfType<Behaviour> ()).ToList ();
 		}
 	}
 
@@ -360,7 +360,7 @@ namespace UnityEngine {
 		public Mesh mesh {
 			get {
 				if (own == null)
-					own = new Mesh { name = sharedMesh.name, vertices = (Vector3[]) sharedMesh.vertices.Clone () };
+					own = new Mesh { vertices = (Vector3[]) sharedMesh.vertices.Clone () };
 				return own;
 			}
 		}
