@@ -43,6 +43,7 @@ public static class Host {
 		case "bundle": Application.bundleIdentifier = v; break;
 		case "policy": policy = v; break;
 		case "nofill": HZIncentivizedAd.noFill = true; break;
+		case "closeearly": HZIncentivizedAd.closedEarly = true; break;
 		case "screen":
 			string[] size = v.Split ('x');
 			Screen.SetResolution (int.Parse (size[0]), int.Parse (size[1]), true);

@@ -44,7 +44,7 @@ public class BtnUrl : MonoBehaviour {
 				url = "https://owner12.example/privacy-policy"; break;
 			case "SuperSportTeam":
 				url = "https://owner13.example/privacy-policy"; break;
-			case "WorldofCubes":
+			case "WorldOfCubes":
 				url = "https://owner14.example/privacy-policy"; break;
 			case "LifeSimGames":
 				url = "https://owner15.example/privacy-policy"; break;

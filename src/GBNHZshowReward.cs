@@ -3,7 +3,7 @@ using Heyzap;
 
 /// <summary>
 /// Fetches a rewarded video on creation, shows it once available, then destroys itself; the payout
-/// happens later in the ad listener.
+/// happens later in the ad listener, once the video has been watched to its end.
 /// </summary>
 public class GBNHZshowReward : MonoBehaviour {
 	public GameObject btn;
@@ -41,6 +41,9 @@ public class GBNHZshowReward : MonoBehaviour {
 			if (adState.Equals("hide"))
 			{
 				PauseOff ();
+			}
+			if (adState.Equals("incentivized_result_complete"))
+			{
 				GetReward();
 			}
 			if (adState.Equals("click"))
@@ -109,6 +112,7 @@ public class GBNHZshowReward : MonoBehaviour {
 			if (t<0){
 				btn.GetComponent<GBNHZbtnReward> ().EndLoading ();
 				Destroy(gameObject);
+				return;
 			}
 			if (HZIncentivizedAd.IsAvailable ()) {
 				// Pushes the timer far out so the ad is not shown twice.

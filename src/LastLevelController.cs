@@ -34,6 +34,7 @@ public class LastLevelController : MonoBehaviour {
 		if(other.gameObject.CompareTag("Earth"))
 		{
 			GM.Lose();
+			Destroy(this);
 		}
 	}
 

@@ -48,6 +48,7 @@ public class Level21Controller : MonoBehaviour {
 		if(other.CompareTag("Earth"))
 		{
 			GameObject.Find("CanvasGame").GetComponent<GameManager>().Lose();
+			Destroy(this);
 		}
 	}
 

@@ -1,11 +1,13 @@
 // Stand-in for the Heyzap ad SDK: there is no ad network here. Fetch makes a video available unless the
-// host has set noFill; Show plays it to its end at once ("show", then "hide") and uses it up.
+// host has set noFill; Show plays it at once ("show", its result, then "hide") and uses it up. The result is
+// "incentivized_result_complete", or "incentivized_result_incomplete" when the host has set closedEarly.
 namespace Heyzap {
 
 	public class HZIncentivizedAd {
 		public delegate void AdDisplayListener (string adState, string adTag);
 
 		public static bool noFill;
+		public static bool closedEarly;
 		internal static bool available;
 		static AdDisplayListener listener;
 
@@ -28,6 +30,7 @@ namespace Heyzap {
 			available = false;
 			if (listener != null) {
 				listener ("show", "default");
+				listener (closedEarly ? "incentivized_result_incomplete" : "incentivized_result_complete", "default");
 				listener ("hide", "default");
 			}
 		}

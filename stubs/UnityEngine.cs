@@ -30,6 +30,7 @@ namespace UnityEngine {
 			Application.bundleIdentifier = "com.DefaultCompany.Rockets";
 			Screen.SetResolution (1920, 1080, true);
 			Heyzap.HZIncentivizedAd.noFill = false;
+			Heyzap.HZIncentivizedAd.closedEarly = false;
 			Heyzap.HZIncentivizedAd.available = false;
 		}
 

@@ -53,6 +53,10 @@ public class GameTests {
 		Assert.Equal (85, PlayerPrefs.GetInt ("YourMoney"));
 		Assert.False (Shown ("CoinsLoading"));
 		Assert.False (Shown ("GBNHZshowReward"));
+		// A video closed before its end pays nothing.
+		Run ("Menu", "closeearly", "click:Coins", "wait:2");
+		Assert.Equal (0, PlayerPrefs.GetInt ("YourMoney"));
+		Assert.False (Shown ("CoinsLoading"));
 	}
 
 	[Fact]
@@ -70,6 +74,10 @@ public class GameTests {
 		Assert.Contains ("OpenURL market://details?id=com.example.rockets", output);
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=MobileHero", output);
 		Assert.Contains ("OpenURL https://www.youtube.com/channel/CHANNEL_ID?sub_confirmation=1", output);
+		// One spelling of a publisher reaches both its policy and its developer page.
+		output = Run ("Menu", "company=World Of Cubes", "click:Policy", "click:MoreGames");
+		Assert.Contains ("OpenURL https://owner14.example/privacy-policy", output);
+		Assert.Contains ("OpenURL https://play.google.com/store/apps/dev?id=DEVELOPER_ID_2", output);
 	}
 
 	[Fact]
@@ -162,14 +170,14 @@ public class GameTests {
 		Assert.Equal ("Pennsylvania", Text ("RocketName"));
 	}
 
-	// Each level's lose path; the clicks come before their button opens and must be ignored.
+	// Each level's lose paths, with no win after a loss; a click before its button opens must be ignored.
 	[Theory]
 	[InlineData ("Level1", "click:EngineStart", "wait:7")]
 	[InlineData ("Level2", "click:Step0", "click:Step1", "click:Step2", "click:Step3", "wait:7")]
 	[InlineData ("Level21", "trigger:Station", "wait:2")]
-	[InlineData ("Level21", "trigger:Earth")]
+	[InlineData ("Level21", "trigger:Station", "click:StartEngine", "trigger:Earth", "wait:10.5")]
 	[InlineData ("LastLevel", "click:EngineStart", "wait:7")]
-	[InlineData ("LastLevel", "collide:Earth")]
+	[InlineData ("LastLevel", "wait:5.5", "click:EngineStart", "collide:Earth", "wait:6")]
 	public void LevelIsLost (params string[] args) {
 		Run (args);
 		Assert.True (Shown ("LosePanel") && Shown ("Retry"));
