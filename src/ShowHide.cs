@@ -5,7 +5,6 @@ public class ShowHide : MonoBehaviour {
 	public GameObject[] menu;
 	public GameObject[] btns;
 	bool b;
-	int i;
 
 	/// <summary>
 	/// btns are shown only while at least one menu object is active. Null menu entries are skipped.
