@@ -17,7 +17,7 @@ public class RateAs : MonoBehaviour {
 	string GetEmail(){
 		string s = string.Empty;
 		// The name is lowercased and trimmed before matching, so letter case does not matter here.
-		switch (s=Application.companyName.ToLower().Trim()) {
+		switch (Application.companyName.ToLower().Trim()) {
 			case "mobilehero": s ="owner01@mail.example"; break;
 			case "gamesarcade": s ="owner02@mail.example"; break;
 			case "mypocketgames": s ="owner05@mail.example"; break;
